@@ -3,22 +3,6 @@ using System.Collections.Generic;
 
 namespace MonthValDistro
 {
-    public enum Holiday
-    {
-        None,
-        New_Years_Day,
-        MLK_day,
-        President__s_Day,
-        Memorial_Day,
-        Independence_Day,
-        Labor_Day,
-        Columbus_Day,
-        Veteran__s_Day,
-        Thanksgiving_Day,
-        Black_Friday,
-        Christmas,
-    }
-
     public static class HolidayHandler
     {
         /// <summary>

@@ -51,7 +51,7 @@ namespace MonthValDistro
             FixedPage page = new FixedPage() {Width = 1122.24, Height = 793.92 };
             page.Children.Add( DV );
             PageContent content = new PageContent();
-            content.AddChild(page);
+            ((System.Windows.Markup.IAddChild)content).AddChild(page);
 
             FixedDocument doc = new FixedDocument();
             doc.Pages.Add(content);
