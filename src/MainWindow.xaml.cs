@@ -63,8 +63,8 @@ namespace MonthValDistro
 
             DV.Children.Add( Month_Display );
 
-            DV.Width = page.ActualWidth;
-            DV.Height = page.ActualHeight;
+            DV.Width = page.Width;
+            DV.Height = page.Height;
 
             Doc_Viewer_FTH();
             SizeChanged += MainWindow_SizeChanged;
