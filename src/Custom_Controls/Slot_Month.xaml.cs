@@ -124,8 +124,7 @@ namespace MonthValDistro.Custom_Controls
                     temp.Show_Tab = true;
                     temp.Text_1 = (days_set + 1).ToString();
 
-                    if (days_set != 0)
-                        temp.Text_SubText = HolidayHandler.Name(HolidayHandler.Check(new DateTime(DT.Year, DT.Month, days_set + 1)));
+                    temp.Text_SubText = HolidayHandler.Name(HolidayHandler.Check(new DateTime(DT.Year, DT.Month, days_set + 1)));
 
                     Day_Slots.Add(temp);
 
