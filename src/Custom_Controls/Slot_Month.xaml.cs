@@ -134,6 +134,9 @@ namespace MonthValDistro.Custom_Controls
                 else // sets days outside the month
                 {
                     temp.Show_Tab = false;
+                    // Clears a holiday left from the month shown before, which the Holidays matrix
+                    // would count.
+                    temp.Text_SubText = "";
                     Day_Slots.Add(temp);
                     continue;
                 }
