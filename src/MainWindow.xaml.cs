@@ -86,12 +86,15 @@ namespace MonthValDistro
             Doc_Viewer.FitToHeight();
         }
 
+        int Wheel_Delta;
         private void DTP_Date_MouseWheel(object sender, MouseWheelEventArgs e)
         {
             if ( DTP_Date.Value.HasValue == false ) return;
-            // Integer division: a standard notch with Delta 120 moves one month forward, and -120
-            // moves one month back.
-            DTP_Date.Value = DTP_Date.Value.Value.AddMonths(120/e.Delta);
+            // Deltas add up, and each whole notch of 120 moves one month forward, or back for -120;
+            // the rest waits for the next event, so small touchpad deltas move a month in time.
+            Wheel_Delta += e.Delta;
+            DTP_Date.Value = DTP_Date.Value.Value.AddMonths(Wheel_Delta / 120);
+            Wheel_Delta %= 120;
         }
 
         private void DTP_Date_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
