@@ -56,7 +56,9 @@ namespace MonthValDistro.Custom_Controls {
             var dg = sender as DataGrid;
             // R comes from the selected row and C from the column's display order, so reordering
             // columns would write to the wrong weekday.
-            int R = dg.SelectedIndex, C = e.Column.DisplayIndex; var A = e.EditingElement as TextBox; double val = ((String)A.Text).ToDouble();
+            int R = dg.SelectedIndex, C = e.Column.DisplayIndex; var A = e.EditingElement as TextBox;
+            // A cancelled edit or text that is no number leaves the matrices as they were.
+            if (e.EditAction == DataGridEditAction.Cancel || !double.TryParse(A.Text, out double val)) return;
 
             // Each edit recomputes only the stages after the edited matrix, then always re-merges
             // so the final table follows.
@@ -85,7 +87,7 @@ namespace MonthValDistro.Custom_Controls {
 
             // Starts as a copy of the calendar's identity rows; any row with no matching pattern
             // keeps its identity values.
-            Matrix_Base_Month = new List<List<double>>(MainWindow.Month_Display.Identity);
+            Matrix_Base_Month = MainWindow.Month_Display.Identity.Select(x => new List<double>(x)).ToList();
             for (int i = 0; i < MainWindow.Month_Display.Identity.Count; i++) {
                 for (int j = 0; j < ident.Count; j++) {
                     if (MainWindow.Month_Display.Identity[i].SequenceEqual(ident[j])){ Matrix_Base_Month[i] = new List<double>(mapped[j]); }
