@@ -103,7 +103,7 @@ namespace MonthValDistro.Custom_Controls {
                 // raised to their preset weight, but never lowered.
                 if(merge[i] == 1){
 					Update_Soft(start, i, Matrix_Preset_Holiday[3]);
-                    for (int j = 1; j <= 3; j++) { Update_Soft(start, (i - j), Matrix_Preset_Holiday[(3 - (int)j)]); Update_Soft(start, (i + j), Matrix_Preset_Holiday[(3 + (int)j)]); }
+                    for (int j = 1; j <= 3; j++) { Update_Soft(start, (i - j), Matrix_Preset_Holiday[(3 - j)]); Update_Soft(start, (i + j), Matrix_Preset_Holiday[(3 + j)]); }
                 }
             }
 			Matrix_Base_Holidays = start.Stack();

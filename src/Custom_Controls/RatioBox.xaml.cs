@@ -56,7 +56,7 @@ namespace MonthValDistro.Custom_Controls {
 					List<double> DLS = new List<double>(); 
 					// In auto mode each week is weighted by how many days it has with a nonzero
 					// identity, so short first and last weeks count for less.
-					MainWindow.Month_Display?.Identity?.ForEach(x => DLS.Add((double)x.CountN0())); 
+					MainWindow.Month_Display?.Identity?.ForEach(x => DLS.Add(x.CountN0())); 
 					// With no counted days, the tags keep their previous values.
 					if(DLS.Sum() != 0){ Update_TB(DLS); MainWindow.Data_Display?.Update_Merge_Week_Ratio(); }
 				} else {
@@ -80,10 +80,10 @@ namespace MonthValDistro.Custom_Controls {
         /// Returned in the order the boxes were added, week 1 first, to match the month rows.
         /// </summary>
         public List<double> Get_Ratio_Tag() { List<double> DL = new List<double>();
-            DUD.Values.ToList().ForEach(x => DL.Add(((DoubleUpDown)x).Tag.ToDouble()));       return DL;
+            DUD.Values.ToList().ForEach(x => DL.Add(x.Tag.ToDouble()));       return DL;
         }
         public List<double> Get_Ratio_Val() { List<double> DL = new List<double>();
-            DUD.Values.ToList().ForEach(x => DL.Add(((DoubleUpDown)x).Value.ToDouble()));     return DL;
+            DUD.Values.ToList().ForEach(x => DL.Add(x.Value.ToDouble()));     return DL;
         }
     }
 }
