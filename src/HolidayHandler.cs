@@ -50,7 +50,7 @@ namespace MonthValDistro
         {
             var Start = new DateTime( DT.Year, DT.Month, 1 );
 
-            for (var DV = new DateTime( Start.Year, Start.Month, Start.Day); Start.Month == DV.Month; DV = DV.AddDays(1))
+            for (var DV = Start; Start.Month == DV.Month; DV = DV.AddDays(1))
             {
                 Check( DV );
             }

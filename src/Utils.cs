@@ -297,8 +297,7 @@ namespace MonthValDistro
         public static Brush Get_Season_Brush( this DateTime Dat )
         {
             // Season follows the month alone: month 4 maps to index 1, Spring.
-            var X = ToDate(  Dat.Month + "/01/" + Dat.Year );
-            return Season_Brushs[ MonthNum[ X.Month ] ];
+            return Season_Brushs[ MonthNum[ Dat.Month ] ];
         }
         
         public static SolidColorBrush ToBrush(this System.Windows.Media.Color myColor )

@@ -77,11 +77,10 @@ namespace MonthValDistro.Custom_Controls {
 		}
 		public void Update_Base_Month(){
             // Only the outer list is new; the inner rows are shared with Matrix_Preset_Week.
-            var mapping = new List<List<double>>(Matrix_Preset_Week);
-            var mapped = new List<List<double>>(mapping);
+            var mapped = new List<List<double>>(Matrix_Preset_Week);
             // Reversed copies of rows 1..6 are appended, giving 13 patterns; the whole list is
             // then reversed.
-            for (int month = 1; month <= 6; month++) { mapped.Add(mapping[month].Revers()); }
+            for (int month = 1; month <= 6; month++) { mapped.Add(Matrix_Preset_Week[month].Revers()); }
             mapped.Reverse();
             var ident = mapped.Get_Identity();
 

@@ -93,7 +93,6 @@ namespace MonthValDistro.Custom_Controls
             var days_set = 0;
 
             var first = Utils.First(DT);
-            var last = Utils.Last(DT);
 
             // Sunday is 0, which matches the keys of Day_Header.
             var day = (int)first.DayOfWeek;
