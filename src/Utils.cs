@@ -46,19 +46,19 @@ namespace MonthValDistro
             int M = 0, D = 0, Y = 0;
             if ( item.Contains( '/' ) )
             {
-                var Van = item.Split( '/' );
-                Van.Clean();
-                M = Van[0].ToInt32();
-                D = Van[1].ToInt32();
-                Y = Van[2].ToInt32();
+                var Parts = item.Split( '/' );
+                Parts.Clean();
+                M = Parts[0].ToInt32();
+                D = Parts[1].ToInt32();
+                Y = Parts[2].ToInt32();
             }
             else if ( item.Contains( '-' ) )
             {
-                var Van = item.Split( '-' );
-                Van.Clean();
-                M = Van[1].ToInt32();
-                D = Van[2].ToInt32();
-                Y = Van[0].ToInt32();
+                var Parts = item.Split( '-' );
+                Parts.Clean();
+                M = Parts[1].ToInt32();
+                D = Parts[2].ToInt32();
+                Y = Parts[0].ToInt32();
             }
             if ( M == 0 || D == 0 || Y == 0 )
             {
@@ -246,15 +246,15 @@ namespace MonthValDistro
             var N1 = new List< double >();
             foreach ( var item in Ma )
             {
-                var Van = item / Num;
+                var Quotient = item / Num;
                 // 0/0 gives NaN and becomes 0. A non-zero value over 0 gives infinity, which is
                 // kept.
-                if (double.IsNaN(Van))
+                if (double.IsNaN(Quotient))
                 {
                     N1.Add( 0 );
                     continue;
                 }
-                N1.Add( Van );
+                N1.Add( Quotient );
             }
             return N1;
         }

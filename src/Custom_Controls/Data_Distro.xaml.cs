@@ -80,7 +80,7 @@ namespace MonthValDistro.Custom_Controls {
             var mapped = new List<List<double>>(Matrix_Preset_Week);
             // Reversed copies of rows 1..6 are appended, giving 13 patterns; the whole list is
             // then reversed.
-            for (int month = 1; month <= 6; month++) { mapped.Add(Matrix_Preset_Week[month].Revers()); }
+            for (int row = 1; row <= 6; row++) { mapped.Add(Matrix_Preset_Week[row].Revers()); }
             mapped.Reverse();
             var ident = mapped.Get_Identity();
 
