@@ -93,8 +93,8 @@ namespace MonthValDistro
             // Deltas add up, and each whole notch of 120 moves one month forward, or back for -120;
             // the rest waits for the next event, so small touchpad deltas move a month in time.
             Wheel_Delta += e.Delta;
-            DTP_Date.Value = DTP_Date.Value.Value.AddMonths(Wheel_Delta / 120);
-            Wheel_Delta %= 120;
+            DTP_Date.Value = DTP_Date.Value.Value.AddMonths(Wheel_Delta / Mouse.MouseWheelDeltaForOneLine);
+            Wheel_Delta %= Mouse.MouseWheelDeltaForOneLine;
         }
 
         private void DTP_Date_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
